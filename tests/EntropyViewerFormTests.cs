@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
 using static EntropyViewer.Tests.FormTestHelper;
 
@@ -48,6 +50,36 @@ namespace EntropyViewer.Tests
 
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 				Assert.Equal(2UL * 256, form.NewOffset);
+			}
+		}
+
+		[Fact]
+		public void StartsInTheViewModeOfTheSettingsFile()
+		{
+			var cfgPath = Path.ChangeExtension(typeof(EntropyViewerForm).Assembly.Location, ".cfg");
+			var shipped = File.ReadAllText(cfgPath);
+			try
+			{
+				File.WriteAllText(cfgPath, "[Settings]\nViewMode=1\n");
+				using (var form = new EntropyViewerForm(WriteTempFile(FourBlocks), 0, 1000, 256))
+				{
+					Assert.True(MenuItem(form, "Step").Checked);
+					Assert.False(MenuItem(form, "Spline").Checked);
+					Assert.Equal(SeriesChartType.StepLine, ChartOf(form).Series[0].ChartType);
+				}
+
+				// An unknown mode keeps Spline.
+				File.WriteAllText(cfgPath, "[Settings]\nViewMode=7\n");
+				using (var form = new EntropyViewerForm(WriteTempFile(FourBlocks), 0, 1000, 256))
+				{
+					Assert.True(MenuItem(form, "Spline").Checked);
+					Assert.False(MenuItem(form, "Step").Checked);
+					Assert.Equal(SeriesChartType.Spline, ChartOf(form).Series[0].ChartType);
+				}
+			}
+			finally
+			{
+				File.WriteAllText(cfgPath, shipped);
 			}
 		}
 	}

@@ -37,6 +37,14 @@ namespace EntropyViewer.Tests
 			return form.Controls.OfType<Chart>().Single();
 		}
 
+		// A context menu item, or one of its submenu's, by the start of its text.
+		public static ToolStripMenuItem MenuItem(Form form, string text)
+		{
+			var items = ChartOf(form).ContextMenuStrip.Items.OfType<ToolStripMenuItem>().ToList();
+			return items.Concat(items.SelectMany(i => i.DropDownItems.OfType<ToolStripMenuItem>()))
+						.Single(i => i.Text.StartsWith(text));
+		}
+
 		// Invokes a control's protected On... method, as its window would.
 		public static void Raise(Control control, string method, EventArgs e)
 		{
