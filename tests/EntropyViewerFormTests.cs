@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
@@ -11,20 +12,6 @@ namespace EntropyViewer.Tests
 {
 	public class EntropyViewerFormTests
 	{
-		// 256 equal bytes, 256 all different, 256 of two values, then a partial block of 232.
-		internal static readonly byte[] FourBlocks = Enumerable.Repeat((byte)7, 256)
-			.Concat(Enumerable.Range(0, 256).Select(i => (byte)i))
-			.Concat(Enumerable.Range(0, 256).Select(i => (byte)(i % 2)))
-			.Concat(Enumerable.Repeat((byte)9, 232)).ToArray();
-
-		internal static EntropyViewerForm AnalysedForm()
-		{
-			var form = new EntropyViewerForm(WriteTempFile(FourBlocks), 0, 1000, 256);
-			var points = ChartOf(form).Series["Entropy"].Points;
-			PumpUntil(() => points.Count == 4);
-			return form;
-		}
-
 		[Fact]
 		public void AnalysesEachBlockAndTheTrailingPartOne()
 		{
@@ -46,10 +33,29 @@ namespace EntropyViewer.Tests
 
 				// The strip is now 30 pixels high, 24 above the bottom (y 538..568), and its
 				// image spans x 17..767: x 400 lies in the third of the four blocks.
-				Raise(chart, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 400, 550, 0));
+				DoubleClick(chart, new Point(400, 550));
 
 				Assert.Equal(DialogResult.OK, form.DialogResult);
-				Assert.Equal(2UL * 256, form.NewOffset);
+				Assert.Equal(2UL * BlockSize, form.NewOffset);
+			}
+		}
+
+		[Fact]
+		public void ShowDataAsChecksOneItemAndSetsTheSeriesStyle()
+		{
+			var styles = new[] { "Step", "Line", "Spline" };
+			var types = new[] { SeriesChartType.StepLine, SeriesChartType.Line, SeriesChartType.Spline };
+
+			using (var form = AnalysedForm())
+			{
+				for (var i = 0; i < styles.Length; ++i)
+				{
+					MenuItem(form, styles[i]).PerformClick();
+
+					Assert.Equal(new[] { styles[i] },
+								 styles.Where(s => MenuItem(form, s).Checked).ToArray());
+					Assert.Equal(types[i], ChartOf(form).Series[0].ChartType);
+				}
 			}
 		}
 
@@ -61,7 +67,7 @@ namespace EntropyViewer.Tests
 			try
 			{
 				File.WriteAllText(cfgPath, "[Settings]\nViewMode=1\n");
-				using (var form = new EntropyViewerForm(WriteTempFile(FourBlocks), 0, 1000, 256))
+				using (var form = AnalysedForm())
 				{
 					Assert.True(MenuItem(form, "Step").Checked);
 					Assert.False(MenuItem(form, "Spline").Checked);
@@ -70,7 +76,7 @@ namespace EntropyViewer.Tests
 
 				// An unknown mode keeps Spline.
 				File.WriteAllText(cfgPath, "[Settings]\nViewMode=7\n");
-				using (var form = new EntropyViewerForm(WriteTempFile(FourBlocks), 0, 1000, 256))
+				using (var form = AnalysedForm())
 				{
 					Assert.True(MenuItem(form, "Spline").Checked);
 					Assert.False(MenuItem(form, "Step").Checked);
@@ -80,6 +86,66 @@ namespace EntropyViewer.Tests
 			finally
 			{
 				File.WriteAllText(cfgPath, shipped);
+			}
+		}
+
+		[Fact]
+		public void CloseWhileTheWorkerRunsWaitsUntilItHasStopped()
+		{
+			// 30000 blocks of random bytes: far more than are read before the close.
+			const int size = 30000 * 512;
+			var data = new byte[size];
+			new Random(1).NextBytes(data);
+			var form = new EntropyViewerForm(WriteTempFile(data), 0, size, 512);
+			var points = ChartOf(form).Series[0].Points;
+			form.Show();
+
+			form.Close();
+			Assert.False(form.IsDisposed);
+			Assert.True(form.Visible);
+
+			PumpUntil(() => form.IsDisposed);
+			Assert.True(points.Count < size / 512, "the worker was not cancelled");
+		}
+
+		[Fact]
+		public void UnreadableFileShowsTheErrorBoxAndTheDialogStillCloses()
+		{
+			var missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+			string message = null;
+
+			using (var timer = new Timer { Interval = 20 })
+			{
+				// The box runs its own modal loop: the timer reads and closes it from there.
+				timer.Tick += (s, e) =>
+				{
+					var box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Text == "Error");
+					if (box == null)
+						return;
+
+					timer.Stop();
+					try
+					{
+						// Mono's message box keeps its text in this field.
+						var text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+						message = text == null ? "" : (string)text.GetValue(box);
+					}
+					finally
+					{
+						box.Close();
+					}
+				};
+				timer.Start();
+
+				var form = new EntropyViewerForm(missing, 0, 1000, 256);
+				form.Show();
+				PumpUntil(() => message != null);
+
+				Assert.StartsWith("Could not process input file:", message);
+				Assert.Contains(missing, message);
+
+				form.Close();
+				PumpUntil(() => form.IsDisposed);
 			}
 		}
 	}

@@ -1,0 +1,69 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static EntropyViewer.Tests.FormTestHelper;
+
+namespace EntropyViewer.Tests
+{
+	public class InstantiatorTests
+	{
+		[Fact]
+		public void DoubleClickOnABlockReturnsItsOffset()
+		{
+			var stayedOpen = false;
+
+			var offset = RunDialog(form =>
+			{
+				var chart = ChartOf(form);
+
+				// Outside every area, then in the middle of the main area: X 2.5 of 1..4.
+				DoubleClick(chart, new Point(2, 2));
+				stayedOpen = form.Visible && form.DialogResult == DialogResult.None;
+				DoubleClick(chart, AreaPoint(chart, Areas.Main, 0.5, 0.5));
+			});
+
+			Assert.True(stayedOpen);
+			Assert.Equal(1UL * BlockSize, offset);
+		}
+
+		[Fact]
+		public void GoToItemOffersTheBlockUnderTheMouse()
+		{
+			bool hiddenOffBlocks = false, shownOverBlock = false;
+			string text = null;
+
+			var offset = RunDialog(form =>
+			{
+				var chart = ChartOf(form);
+				var menu = chart.ContextMenuStrip;
+				var gotoItem = MenuItem(form, "Go to");
+				var separator = menu.Items.OfType<ToolStripSeparator>().Single();
+
+				Cursor.Position = chart.PointToScreen(new Point(2, 2));
+				Raise(menu, "OnOpening", new CancelEventArgs());
+				hiddenOffBlocks = !gotoItem.Available && !separator.Available;
+
+				// X 3.25 of 1..4: the third block.
+				Cursor.Position = chart.PointToScreen(AreaPoint(chart, Areas.Main, 0.75, 0.5));
+				Raise(menu, "OnOpening", new CancelEventArgs());
+				shownOverBlock = gotoItem.Available && separator.Available;
+				text = gotoItem.Text;
+
+				gotoItem.PerformClick();
+			});
+
+			Assert.True(hiddenOffBlocks);
+			Assert.True(shownOverBlock);
+			Assert.Equal("Go to +0x200", text);
+			Assert.Equal(0x200UL, offset);
+		}
+
+		[Fact]
+		public void EscapeClosesTheDialogWithoutAnOffset()
+		{
+			Assert.Equal(0UL, RunDialog(form => Raise(form, "OnKeyDown", new KeyEventArgs(Keys.Escape))));
+		}
+	}
+}
