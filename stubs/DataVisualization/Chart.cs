@@ -14,7 +14,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 	{
 		public Chart()
 		{
-			ChartAreas = new ChartAreaCollection(this);
+			ChartAreas = new ChartNamedElementCollection<ChartArea>(this);
 			Series = new SeriesCollection(this);
 			BorderSkin = new BorderSkin();
 			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
@@ -28,7 +28,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 		public ChartDashStyle BorderlineDashStyle { get; set; }
 		public int BorderlineWidth { get; set; }
 		public BorderSkin BorderSkin { get; private set; }
-		public ChartAreaCollection ChartAreas { get; private set; }
+		public ChartNamedElementCollection<ChartArea> ChartAreas { get; private set; }
 		public SeriesCollection Series { get; private set; }
 		#endregion
 
@@ -100,9 +100,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
 			if (series.Points.Count < 2)
 				return;
 
-			// X of each point is its 1-based index.
+			// X runs over the points from the area's left edge to its right, Y over the axis range
+			// from its bottom edge up.
+			var r = area.Chart.GetAreaRect(area);
+			var last = series.Points.Count - 1;
+			var axisY = area.AxisY;
 			var points = series.Points.Select((y, i) => new PointF(
-				area.AxisX.ValueToPixelPosition(i + 1), area.AxisY.ValueToPixelPosition(y))).ToArray();
+				r.Left + r.Width * i / last,
+				(float)(r.Bottom - r.Height * (y - axisY.Minimum) / (axisY.Maximum - axisY.Minimum)))).ToArray();
 
 			using (var pen = new Pen(Color.SteelBlue, 2))
 			{
@@ -133,40 +138,39 @@ namespace System.Windows.Forms.DataVisualization.Charting
 	}
 
 	#region Collections
-	public class ChartAreaCollection : Collection<ChartArea>
+	// Areas and series belong to the chart they are added to, which lays them out and repaints.
+	public abstract class ChartNamedElement
+	{
+		internal Chart Chart { get; set; }
+
+		public string Name { get; set; }
+	}
+
+	public class ChartNamedElementCollection<T> : Collection<T> where T : ChartNamedElement
 	{
 		private readonly Chart _chart;
 
-		internal ChartAreaCollection(Chart chart)
+		internal ChartNamedElementCollection(Chart chart)
 		{
 			_chart = chart;
 		}
 
-		protected override void InsertItem(int index, ChartArea item)
+		protected override void InsertItem(int index, T item)
 		{
 			item.Chart = _chart;
 			base.InsertItem(index, item);
 		}
 	}
 
-	public class SeriesCollection : Collection<Series>
+	public class SeriesCollection : ChartNamedElementCollection<Series>
 	{
-		private readonly Chart _chart;
-
-		internal SeriesCollection(Chart chart)
+		internal SeriesCollection(Chart chart) : base(chart)
 		{
-			_chart = chart;
 		}
 
 		public Series this[string name]
 		{
 			get { return this.First(s => s.Name == name); }
-		}
-
-		protected override void InsertItem(int index, Series item)
-		{
-			item.Chart = _chart;
-			base.InsertItem(index, item);
 		}
 	}
 

@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
-	public class ChartArea
+	public class ChartArea : ChartNamedElement
 	{
 		public ChartArea()
 		{
@@ -16,9 +16,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 			CursorX = new Cursor();
 		}
 
-		internal Chart Chart { get; set; }
-
-		public string Name { get; set; }
 		public ElementPosition Position { get; private set; }
 		public Axis AxisX { get; private set; }
 		public Axis AxisX2 { get; private set; }
@@ -69,44 +66,26 @@ namespace System.Windows.Forms.DataVisualization.Charting
 		public double Maximum { get; set; }
 
 		#region Scale
-		// X runs over the points 1..count of the area's series, Y over Minimum..Maximum.
-		private double Low
-		{
-			get { return _horizontal ? 1 : Minimum; }
-		}
-
-		private double High
-		{
-			get { return _horizontal ? _area.Chart.GetPointCount(_area) : Maximum; }
-		}
-
-		// Fraction of the area's pixel span, from its left or bottom edge.
+		// X runs over the points 1..count of the area's series, Y over Minimum..Maximum, from the
+		// area's left or bottom edge.
 		public double PixelPositionToValue(double position)
 		{
 			var r = _area.Chart.GetAreaRect(_area);
-			var fraction = _horizontal ? (position - r.Left) / r.Width : (r.Bottom - position) / r.Height;
-			return Low + fraction * (High - Low);
-		}
+			if (_horizontal)
+				return 1 + (position - r.Left) / r.Width * (_area.Chart.GetPointCount(_area) - 1);
 
-		internal float ValueToPixelPosition(double value)
-		{
-			var r = _area.Chart.GetAreaRect(_area);
-			var fraction = (value - Low) / (High - Low);
-			return (float)(_horizontal ? r.Left + fraction * r.Width : r.Bottom - fraction * r.Height);
+			return Minimum + (r.Bottom - position) / r.Height * (Maximum - Minimum);
 		}
 		#endregion
 	}
 
-	public class Series
+	public class Series : ChartNamedElement
 	{
 		public Series()
 		{
 			Points = new DataPointCollection(this);
 		}
 
-		internal Chart Chart { get; set; }
-
-		public string Name { get; set; }
 		public string ChartArea { get; set; }
 		public SeriesChartType ChartType { get; set; }
 		public ChartValueType XValueType { get; set; }
