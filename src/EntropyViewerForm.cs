@@ -22,6 +22,7 @@ namespace EntropyViewer
 
 		private Boolean _bwCompleted;
 		private Boolean _closePending;
+		private DialogResult _closeResult;
 
 		private readonly ChartPixelGeometry _chartGeometry;
 		private readonly EntropyBitmap _entropyBitmap;
@@ -128,7 +129,10 @@ namespace EntropyViewer
 			_bwCompleted = true;
 			
 			if (_closePending)
+			{
+				DialogResult = _closeResult;
 				Close();
+			}
 		}
 
 		// Called repeatedly by background thread each time new result is found.
@@ -156,11 +160,12 @@ namespace EntropyViewer
 		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
 			// Closing while the worker runs is deferred: the worker is cancelled and the completed
-			// handler closes the form.
+			// handler closes the form with the result kept here, as the cancelled close resets it.
 			if (!_bwCompleted)
 			{
 				e.Cancel = true;
 				_closePending = true;
+				_closeResult = DialogResult;
 				
 				// Cancel background thread
 				backgroundCalculator.CancelAsync();

@@ -58,9 +58,10 @@ namespace EntropyViewer.Tests
 		}
 
 		// Calls Run as the host does and, from inside its modal loop, acts on the dialog once the
-		// worker has drawn the four blocks. A failure, or a dialog still open after the deadline,
-		// closes it and fails the test.
-		public static ulong RunDialog(Action<EntropyViewerForm> act)
+		// worker has drawn four blocks (of the four-block file, or of another file's range). A
+		// failure, or a dialog still open after the deadline, closes it and fails the test.
+		public static ulong RunDialog(Action<EntropyViewerForm> act, string fileName = null,
+									  uint size = RangeSize, uint blockSize = BlockSize)
 		{
 			Exception error = null;
 			var seenAllBlocks = false;
@@ -84,7 +85,7 @@ namespace EntropyViewer.Tests
 							timer.Stop();
 							act(form);
 						}
-						seenAllBlocks = ChartOf(form).Series[0].Points.Count == 4;
+						seenAllBlocks = ChartOf(form).Series[0].Points.Count >= 4;
 					}
 					catch (Exception ex)
 					{
@@ -95,8 +96,8 @@ namespace EntropyViewer.Tests
 				};
 				timer.Start();
 
-				var offset = new Instantiator(IntPtr.Zero).Run(FourBlocksFile(), RangeStart, RangeSize,
-															   BlockSize, new Rectangle(50, 50, 700, 420));
+				var offset = new Instantiator(IntPtr.Zero).Run(fileName ?? FourBlocksFile(), RangeStart, size,
+															   blockSize, new Rectangle(50, 50, 700, 420));
 				if (error != null)
 					ExceptionDispatchInfo.Capture(error).Throw();
 				return offset;

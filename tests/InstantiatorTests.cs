@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -26,6 +27,27 @@ namespace EntropyViewer.Tests
 
 			Assert.True(stayedOpen);
 			Assert.Equal(1UL * BlockSize, offset);
+
+			// A pick while the worker still runs is returned once the worker has stopped. Blocks of
+			// 1 MiB (of a sparse file) keep the worker busy after the first few.
+			ulong picked = 0;
+			var running = false;
+			const uint block = 1 << 20, size = 1000 * block;
+			var file = Path.GetTempFileName();
+			using (var fs = File.OpenWrite(file))
+				fs.SetLength((long)RangeStart + size);
+
+			offset = RunDialog(form =>
+			{
+				var chart = ChartOf(form);
+				DoubleClick(chart, AreaPoint(chart, Areas.Main, 0.5, 0.5));
+				picked = form.NewOffset;
+				running = chart.Series[0].Points.Count < size / block;
+			}, file, size, block);
+
+			Assert.True(running, "the worker had stopped");
+			Assert.NotEqual(0UL, picked);
+			Assert.Equal(picked, offset);
 		}
 
 		[Fact]
