@@ -201,7 +201,7 @@ namespace EntropyViewer
 			if (0 <= block && block < _totalBlocks)
 			{
 				// Offset is relative to the analysed range start, not to the file start.
-				NewOffset = (ulong)(block * _blockSize);
+				NewOffset = (ulong)block * (ulong)_blockSize;
 				DialogResult = DialogResult.OK;
 			}
 		}
@@ -305,7 +305,7 @@ namespace EntropyViewer
 
 			if (validBlock)
 			{
-				NewOffset = (ulong)(block * _blockSize);
+				NewOffset = (ulong)block * (ulong)_blockSize;
 				menuitemGoto.Text = string.Format("Go to +0x{0:X}", NewOffset);
 				
 				// Offset is stored in the Tag so a later hover cannot change the item that was
