@@ -64,7 +64,7 @@ namespace EntropyViewer.Tests
 									  uint size = RangeSize, uint blockSize = BlockSize)
 		{
 			Exception error = null;
-			var seenAllBlocks = false;
+			var seenFourBlocks = false;
 			var clock = Stopwatch.StartNew();
 
 			using (var timer = new System.Windows.Forms.Timer { Interval = 20 })
@@ -80,12 +80,12 @@ namespace EntropyViewer.Tests
 						Assert.True(clock.Elapsed < TimeSpan.FromSeconds(20), "timed out");
 
 						// One tick more, so that the worker's completion is handled too.
-						if (seenAllBlocks)
+						if (seenFourBlocks)
 						{
 							timer.Stop();
 							act(form);
 						}
-						seenAllBlocks = ChartOf(form).Series[0].Points.Count >= 4;
+						seenFourBlocks = ChartOf(form).Series[0].Points.Count >= 4;
 					}
 					catch (Exception ex)
 					{
