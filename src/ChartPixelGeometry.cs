@@ -51,10 +51,9 @@ namespace EntropyViewer
 
 			// calculate canvas properties
 			var wRatio = 100.0f * (_bitmapRect.Width) / cw;	// all areas width is the same
-			// 1600 / size is 16 pixels as a percentage, matching GapL and GapT; e.g. width 800
-			// gives X = 2%.
-			var ptX = 1600.0f / cw;
-			var ptY = 1600.0f / ch;
+			// GapL and GapT as a percentage of the chart size; e.g. width 800 gives X = 2%.
+			var ptX = 100.0f * GapL / cw;
+			var ptY = 100.0f * GapT / ch;
 
 			// main area
 			var mH = 100.0f * (_bitmapRect.Y - GapD - GapT) / ch;
