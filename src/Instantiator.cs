@@ -31,7 +31,7 @@ namespace EntropyViewer
 				var dlgResult = frm.ShowDialog(_parentWnd);
 
 				if (dlgResult == DialogResult.OK)
-					return (ulong)frm.NewOffset;
+					return frm.NewOffset;
 			}
 
 			return 0;
