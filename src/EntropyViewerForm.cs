@@ -76,7 +76,7 @@ namespace EntropyViewer
 		// Escape key - close window
 		private void EntropyViewerForm_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (e.KeyCode == Keys.Escape && e.Modifiers == 0)
+			if (e.KeyCode == Keys.Escape && e.Modifiers == Keys.None)
 			{
 				Close();
 				return;
@@ -99,7 +99,7 @@ namespace EntropyViewer
 				fs.Position = _fileOffset;
 
 				// read standard blocks
-				for (var ix = (uint)0; ix < _numBlocks; ++ix)
+				for (uint ix = 0; ix < _numBlocks; ++ix)
 				{
 					fs.Read(data, 0, _blockSize);
 					bw.ReportProgress(0, entropyCalc.CalculateEntropy(data));
