@@ -11,8 +11,8 @@ namespace EntropyViewer
         /// </summary>
         static uint GetUInt(string key, int def = 0)
         {
-            var iniPath = Assembly.GetExecutingAssembly().Location;
-            var cfgPath = Path.ChangeExtension(iniPath, ".cfg");
+            var assemblyPath = Assembly.GetExecutingAssembly().Location;
+            var cfgPath = Path.ChangeExtension(assemblyPath, ".cfg");
 
             // Returns def when the key or file is absent.
             return NativeMethods.GetPrivateProfileInt("Settings", key, def, cfgPath);
