@@ -31,14 +31,14 @@ namespace EntropyViewer
 
 				// -sum(i=0,256) p(i) * log2(p(i)) 
 				// where p(i) is the probabilty for each byte value
-				foreach (var c in _hist)
+				foreach (var count in _hist)
 				{
 					// A byte value filling the whole block adds p log p = 0, so skipping it only
 					// avoids the call.
-					if (c != 0 && c != size)
+					if (count != 0 && count != size)
 					{
-						var h = c/(Double)size;
-						entropy -= h*Math.Log(h, 2);
+						var p = count/(Double)size;
+						entropy -= p*Math.Log(p, 2);
 					}
 				}
 			}
