@@ -239,7 +239,6 @@ namespace EntropyViewer
 			{
 				// notice the values are 1 based, so subtract 1
 				var block = (int)(area.AxisX.PixelPositionToValue(mouseX));
-				// Series points get X values starting at 1, so block index is X minus 1.
 				return block - 1;
 			}
 
