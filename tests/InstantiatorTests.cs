@@ -37,13 +37,20 @@ namespace EntropyViewer.Tests
 			using (var fs = File.OpenWrite(file))
 				fs.SetLength((long)RangeStart + size);
 
-			offset = RunDialog(form =>
+			try
 			{
-				var chart = ChartOf(form);
-				DoubleClick(chart, AreaPoint(chart, Areas.Main, 0.5, 0.5));
-				picked = form.NewOffset;
-				running = chart.Series[0].Points.Count < size / block;
-			}, file, size, block);
+				offset = RunDialog(form =>
+				{
+					var chart = ChartOf(form);
+					DoubleClick(chart, AreaPoint(chart, Areas.Main, 0.5, 0.5));
+					picked = form.NewOffset;
+					running = chart.Series[0].Points.Count < size / block;
+				}, file, size, block);
+			}
+			finally
+			{
+				File.Delete(file);
+			}
 
 			Assert.True(running, "the worker had stopped");
 			Assert.NotEqual(0UL, picked);
